@@ -263,6 +263,7 @@ public class FPSInputController : MonoBehaviour
 		// When the countdown reaches zero the level ends as failed.
 		if (revtime == 0) {
 			timertext.enabled = false;
+			LevelFail.TimeUp = true;
 			LevelFail.mee.Level_Fail();
 		}
 	}

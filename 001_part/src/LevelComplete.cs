@@ -78,7 +78,7 @@ public class LevelComplete : MonoBehaviour
     }
     void foradd()
     {
-        if (gameConfigs.NoAdsDone != "true" && TestTimer.time1 >= 60)
+        if (PlayerPrefs.GetString(gameConfigs.NoAdsDone) != "true" && TestTimer.time1 >= 60)
         {
             GameConfigs2015.ShowVideoAd();
             TestTimer.instance.ResetTimer();

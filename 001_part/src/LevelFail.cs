@@ -109,7 +109,7 @@ public class LevelFail : MonoBehaviour
             StartCoroutine(Wait());
         }
 
-        if (gameConfigs.NoAdsDone != "true" && TestTimer.time1 >= 60)
+        if (PlayerPrefs.GetString(gameConfigs.NoAdsDone) != "true" && TestTimer.time1 >= 60)
         {
             GameConfigs2015.ShowVideoAd();
             TestTimer.instance.ResetTimer();

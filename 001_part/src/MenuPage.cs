@@ -388,6 +388,7 @@ public class MenuPage : MonoBehaviour
 		}		
 		if(GameObject.Find("Gun1").guiTexture.GetScreenRect().Contains(position))
 		{			
+			Guncount=0;
 			PlayerPrefs.SetString(gameEnum.GunNumber1,"true");			
 			levelTargetIn();
 			SelectGunOut();
