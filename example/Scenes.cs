@@ -241,6 +241,7 @@ public static class Scenes
 			GameObject dino = Obj("Dino" + (i + 1), 0, 0);
 			dino.transform.localPosition = new Vector3(0, 0, 10 * (i + 1));
 			dino.tag = "Enemy";
+			// Its own collider, at its feet below the line of fire, is what reaches the Target.
 			dino.AddComponent<Collider>().size = new Vector3(1, 0.2f, 1);
 			Part(dino, "Body", headshot ? 0.5f : 2, 1.5f, false);
 			Part(dino, "Head", headshot ? 2 : 4, 1, true);

@@ -39,7 +39,6 @@ public class GooglePurchase
 
 public class GoogleSkuInfo
 {
-	public string productId;
 }
 
 namespace Prime31
