@@ -58,7 +58,7 @@ public static class Driver
 		}
 	}
 
-	static float Number(string word)
+	internal static float Number(string word)
 	{
 		return float.Parse(word, CultureInfo.InvariantCulture);
 	}

@@ -1,7 +1,6 @@
 // The scenes, which the engine keeps as data: each builder creates the objects that a scene's scripts
 // find by name or hold in a public field, with blank art. GUI positions are screen fractions; a button
 // is 128 px square and, once its screen's In tween has ended, no two buttons share a point.
-using System.Globalization;
 using UnityEngine;
 
 public static class Scenes
@@ -58,7 +57,7 @@ public static class Scenes
 		foreach (string spec in specs)
 		{
 			string[] w = spec.Split(' ');
-			Set(script, w[0], Obj(w[0], float.Parse(w[1], CultureInfo.InvariantCulture), float.Parse(w[2], CultureInfo.InvariantCulture), root));
+			Set(script, w[0], Obj(w[0], Driver.Number(w[1]), Driver.Number(w[2]), root));
 		}
 	}
 
@@ -173,7 +172,7 @@ public static class Scenes
 			"achGui LCAchivments 0.3 3", "leadBoard LCLeaderBoard 0.7 3", "homeGui LCHome 0.1 3" })
 		{
 			string[] w = spec.Split(' ');
-			GameObject button = Gui(w[1], float.Parse(w[2], CultureInfo.InvariantCulture), float.Parse(w[3], CultureInfo.InvariantCulture), menu);
+			GameObject button = Gui(w[1], Driver.Number(w[2]), Driver.Number(w[3]), menu);
 			if (!win)
 				Set(page, w[0], button.guiTexture);
 		}
