@@ -30,7 +30,7 @@ namespace UnityEngine
 		static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
 		static List<MonoBehaviour> sleepers;
 		static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
-		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
+		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 		static int frame;
 
 		public static IDictionary<string, object> Saved { get { return PlayerPrefs.saved; } }
@@ -232,10 +232,10 @@ namespace UnityEngine
 
 		internal static void Send(MonoBehaviour b, string method, params object[] args)
 		{
-			Type type = b.GetType();
+			(Type, string) key = (b.GetType(), method);
 			MethodInfo m;
-			if (!methods.TryGetValue(type.FullName + "." + method, out m))
-				methods[type.FullName + "." + method] = m = type.GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			if (!methods.TryGetValue(key, out m))
+				methods[key] = m = key.Item1.GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 			if (m != null)
 				Run(() => m.Invoke(b, args));
 		}
