@@ -1,6 +1,8 @@
 // The host's part: registers the scenes, starts at Splash and plays the commands given on the command
-// line, in order: tap NAME, drag X Y DX DY SECONDS, key NAME, jump, wait SECONDS, pref NAME VALUE, show.
+// line, in order: tap NAME, drag X Y DX DY SECONDS, key NAME, jump, wait SECONDS, pref NAME VALUE, show,
+// reach NAME.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using UnityEngine;
 
@@ -17,6 +19,10 @@ public static class Driver
 		catch (IndexOutOfRangeException)
 		{
 			Console.WriteLine("the last command lacks a value: see the README");
+		}
+		catch (FormatException)
+		{
+			Console.WriteLine("a command's value is not a number: see the README");
 		}
 	}
 
@@ -51,6 +57,9 @@ public static class Driver
 			case "show":
 				Show();
 				break;
+			case "reach":
+				Reach(words[++i]);
+				break;
 			default:
 				Host.Print("unknown command: " + words[i]);
 				break;
@@ -74,12 +83,26 @@ public static class Driver
 			return;
 		}
 		Vector2 centre = button.GetScreenRect().center;
-		if (centre.x < 0 || centre.y < 0 || centre.x >= Screen.width || centre.y >= Screen.height)
+		if (!OnScreen(centre))
 		{
 			Host.Print("tap " + name + " refused: it is off screen, at " + centre.x + "," + centre.y);
 			return;
 		}
 		Host.Tap(centre);
+	}
+
+	// The engine's physics would tell the Target that the dinosaur's own collider entered it, within a frame.
+	static void Reach(string name)
+	{
+		GameObject dino = GameObject.Find(name), target = GameObject.Find("Target");
+		Collider own = dino ? dino.GetComponent<Collider>() : null;
+		if (!own || !target)
+		{
+			Host.Print("reach " + name + " refused: no active " + (own ? "Target" : "object of that name with a collider"));
+			return;
+		}
+		Host.Trigger(target, own);
+		Host.Step();
 	}
 
 	// Saved data as a device keeps it: a whole number as an int, anything else as a string.
@@ -102,5 +125,52 @@ public static class Driver
 			Host.Print("label: " + label);
 		foreach (var pair in Host.Saved)
 			Host.Print("saved " + pair.Key + " = " + pair.Value);
+		List<string> seen = new List<string>(), dinosaurs = new List<string>();
+		foreach (GameObject o in Host.objects)
+		{
+			GUITexture t = o.guiTexture;
+			if (o.activeInHierarchy && t && t.enabled && t.color.a > 0 && OnScreen(t.GetScreenRect().center))
+				seen.Add(o.name);
+			if (o.tag == "Enemy")
+				dinosaurs.Add(o.name);
+		}
+		Line("on screen: ", seen);
+		foreach (GameObject o in Host.objects)
+		{
+			GunHanddle gun = o.GetComponent<GunHanddle>();
+			if (gun)
+			{
+				Vector3 at = o.transform.position, facing = o.transform.eulerAngles;
+				Host.Print("player: at " + Tenths(at.x) + "," + Tenths(at.y) + "," + Tenths(at.z) + " facing " + Tenths(facing.y) + ","
+					+ Tenths(facing.x) + ", view " + Tenths(o.GetComponent<Camera>().fieldOfView));
+				foreach (GameObject model in gun.guns)
+					if (model.activeSelf)
+						Host.Print("gun: " + model.name);
+			}
+		}
+		Line("dinosaurs: ", dinosaurs);
+		foreach (GameObject o in Host.objects)
+		{
+			Terrain terrain = o.GetComponent<Terrain>();
+			if (terrain)
+				Line("ground: ", Array.ConvertAll(terrain.terrainData.splatPrototypes, layer => layer.texture.name));
+		}
+		Host.Print("sound: " + (AudioListener.volume > 0 ? "on" : "off"));
+	}
+
+	static bool OnScreen(Vector2 point)
+	{
+		return point.x >= 0 && point.y >= 0 && point.x < Screen.width && point.y < Screen.height;
+	}
+
+	static string Tenths(float value)
+	{
+		return value.ToString("0.0", CultureInfo.InvariantCulture);
+	}
+
+	static void Line(string head, IList<string> names)
+	{
+		if (names.Count > 0)
+			Host.Print(head + string.Join(", ", names));
 	}
 }

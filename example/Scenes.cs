@@ -41,6 +41,12 @@ public static class Scenes
 		return o;
 	}
 
+	// A screen's box and title start clear: the menu fades them in with their screen.
+	static void Box(string name, GameObject parent, float y = 0.5f)
+	{
+		Gui(name, 0.5f, y, parent).guiTexture.color.a = 0;
+	}
+
 	static void Text(string name, GameObject parent)
 	{
 		Obj(name, 0, 0, parent).AddComponent<GUIText>();
@@ -95,14 +101,14 @@ public static class Scenes
 
 		GameObject settings = page.settings = Obj("Settings", 0, 0, root);
 		foreach (string box in new[] { "Setbox", "SetLogobox", "SetTitle" })
-			Gui(box, 0.5f, 0.5f, settings);
+			Box(box, settings);
 		page.moreGame2Gui = Gui("SetMoreGames", 0.5f, -3, settings).guiTexture;
 		Gui("SetHome", 0.1f, 3, settings);
 		Gui("SetSoundOn", 0.4f, 3, settings).AddComponent<mute>();
 		Gui("SetFB", 0.6f, 3, settings);
 
-		Gui("Slvlbox", 0.5f, 0.5f, root);
-		Gui("SlvlTitle", 0.5f, 0.5f, root);
+		Box("Slvlbox", root);
+		Box("SlvlTitle", root);
 		GameObject levelButtons = Obj("Levels", 0, 3, root);
 		for (int i = 0; i < 10; i++)
 			Gui("level" + (i + 1), 0.2f + 0.1f * (i % 5), 0.6f - 0.2f * (i / 5), levelButtons);
@@ -111,7 +117,7 @@ public static class Scenes
 
 		// The gun strip: gun i sits one screen width after gun i - 1, and GunBtn i slides it into view.
 		foreach (string box in new[] { "UGBox", "UGScore", "UGTitle" })
-			Gui(box, 0.5f, 0.5f, root);
+			Box(box, root);
 		Text("MoneyTxt", Obj("MoneyObj", -3, 0.95f, root));
 		GameObject gunButtons = Obj("GunBtns", 0, -3, root), guns = Obj("UGGuns", 3, 0, root);
 		for (int i = 1; i <= 5; i++)
@@ -132,7 +138,7 @@ public static class Scenes
 		page.moreGame4Gui = Gui("UGMoreGames", -0.2f, 0.85f, cash).guiTexture;
 
 		foreach (string box in new[] { "FCbox", "FCLike", "FCShare", "FCDownload", "LTbox" })
-			Gui(box, 0.5f, 0.5f, root);
+			Box(box, root);
 		GameObject shareButtons = Obj("FCShareBtns", 0, -3, root);
 		Gui("FCLikeBtn", 0.3f, 0, shareButtons);
 		Gui("FCShareBtn", 0.5f, 0, shareButtons);
@@ -140,7 +146,7 @@ public static class Scenes
 		Gui("FCBackBtn", 0.1f, 0.5f, shareButtons);
 
 		for (int i = 1; i <= 10; i++)
-			Gui("LTbox" + i, 0.5f, 0.6f, root);
+			Box("LTbox" + i, root, 0.6f);
 		Gui("LTPlay", 3, 0.2f, root);
 
 		JStore store = Obj("JStore", 0, 0).AddComponent<JStore>();

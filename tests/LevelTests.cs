@@ -194,7 +194,7 @@ public class LevelTests : Play
 	public void OnlyAnEnemyReachingTheTargetIsRemoved()
 	{
 		ToLevel(1);
-		Host.Trigger(Obj("Target"), Obj("Dino1").GetComponent<Collider>());
+		Do("reach Dino1");
 		Host.Trigger(Obj("Target"), Obj("Dino2").GetComponentsInChildren<Collider>()[1]);
 		Do("wait 0.1");
 		Assert.Null(GameObject.Find("Dino1"));
