@@ -158,7 +158,7 @@ public static class Driver
 		Host.Print("sound: " + (AudioListener.volume > 0 ? "on" : "off"));
 	}
 
-	static bool OnScreen(Vector2 point)
+	public static bool OnScreen(Vector2 point)
 	{
 		return point.x >= 0 && point.y >= 0 && point.x < Screen.width && point.y < Screen.height;
 	}

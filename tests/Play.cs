@@ -63,8 +63,7 @@ public abstract class Play
 
 	protected static bool OnScreen(string name)
 	{
-		Vector2 centre = Obj(name).guiTexture.GetScreenRect().center;
-		return centre.x >= 0 && centre.y >= 0 && centre.x < Screen.width && centre.y < Screen.height;
+		return Driver.OnScreen(Obj(name).guiTexture.GetScreenRect().center);
 	}
 
 	protected static int Count(string line)
