@@ -54,6 +54,10 @@ public class LevelTests : Play
 		Assert.NotNull(GameObject.Find("Dino6"));
 		Do("tap BulletReloadBtn tap ShootingBtn");
 		Assert.Equal(6, DinoTarget.dinokilled);
+		Vector2 shoot = Obj("ShootingBtn").guiTexture.GetScreenRect().center;
+		Fingers(new Touch { fingerId = 0, position = shoot, phase = TouchPhase.Stationary },
+			new Touch { fingerId = 1, position = new Vector2(700, 400), phase = TouchPhase.Began });
+		Assert.Equal(6, DinoTarget.dinokilled);
 		Camera camera = Obj("Player").GetComponent<Camera>();
 		Do("tap ZommingBtn");
 		Assert.Equal(30, camera.fieldOfView);
@@ -155,6 +159,12 @@ public class LevelTests : Play
 		Do("tap CloseBtn");
 		Assert.Equal(1, Time.timeScale);
 		Assert.Equal(1, AudioListener.volume);
+		Assert.False(Obj("PausePage").activeSelf);
+		Fingers(new Touch { fingerId = 0, position = new Vector2(300, 300), phase = TouchPhase.Stationary },
+			new Touch { fingerId = 1, position = Obj("PuaseButton").guiTexture.GetScreenRect().center, phase = TouchPhase.Began });
+		Assert.Equal(0, Time.timeScale);
+		Do("tap CloseBtn");
+		Assert.Equal(1, Time.timeScale);
 		Assert.False(Obj("PausePage").activeSelf);
 		Do("tap PuaseButton tap Reset wait 0.1");
 		Assert.Equal(2, Count("[scene] Level1"));

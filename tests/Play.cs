@@ -51,6 +51,13 @@ public abstract class Play
 		Assert.Equal("Level" + level, Application.loadedLevelName);
 	}
 
+	// Fingers as the engine reports them for one frame, with no click: only a lone finger is also a click.
+	protected static void Fingers(params Touch[] fingers)
+	{
+		Input.touches = fingers;
+		Host.Step();
+	}
+
 	protected static void Shoot(int times)
 	{
 		Do(string.Join(" ", Enumerable.Repeat("tap ShootingBtn", times)));

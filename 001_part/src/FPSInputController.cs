@@ -203,7 +203,7 @@ public class FPSInputController : MonoBehaviour
 				for (int i = 0; i < Input.touchCount; i++) 
 				{
 					
-						if (MovegesturesTouch.phase == TouchPhase.Began) 
+						if (MovegesturesTouch.phase == TouchPhase.Began && Input.GetTouch(i).fingerId == MovegesturesTouch.fingerId) 
 						{
 							Rect rect = ShootingBtn.GetScreenRect ();
 							if(rect.Contains(Input.GetTouch(i).position))
@@ -234,6 +234,7 @@ public class FPSInputController : MonoBehaviour
 							
 							PausePage.gameObject.SetActive (true);
 							Time.timeScale=0;
+							Gamepause = true;
 							}
 						}
 						
