@@ -13,6 +13,15 @@ public class MenuTests : Play
 		Do("pref totmoney 1234 wait 1");
 		Assert.Equal("MenuPage", Application.loadedLevelName);
 		Assert.Equal("1234", GameObject.Find("MoneyTxt").guiText.text);
+		LoadXML.promoImage = new Texture2D();
+		LoadXML.imgLinkTo = "promo";
+		Host.Start("Splash");
+		Do("wait 5");
+		Assert.Equal("Splash", Application.loadedLevelName);
+		Host.Tap(new Vector2(640, 400));
+		Assert.Equal(1, Count("[url] promo"));
+		Host.Tap(new Vector2(Screen.width - 85, Screen.height - 35));
+		Assert.Equal("MenuPage", Application.loadedLevelName);
 	}
 
 	[Fact]

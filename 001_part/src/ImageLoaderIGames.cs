@@ -49,8 +49,10 @@ public class ImageLoaderIgames : MonoBehaviour {
     }
     void Update() {
 
+        if (LoadXML.promoImage == null) {
 		print ("prirovex admob is ready now.. loading menu...");
         Application.LoadLevel(menuLevelName);
+        }
 
         if (countLoad == 0 && LoadXML.promoImage == null) {
             // countLoad makes sure the four-second fallback to the menu is scheduled only once.
