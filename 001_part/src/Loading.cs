@@ -15,6 +15,8 @@ public class Loading : MonoBehaviour
     // Use this for initialization
     void Start()
     {
+        float size = Screen.width / 10f;
+        wheelPosition = new Rect((Screen.width - size) / 2, (Screen.height - size) / 2, size, size);
     }
 
     // Update is called once per frame
