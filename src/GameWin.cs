@@ -42,7 +42,6 @@ public class GameWin : MonoBehaviour {
 		MenuPage.lvlScore = LevelScore[MenuPage.currentLevel-2];
 		// With integer arguments the upper bound is excluded, so the bonus is 100 to 499.
 		MenuPage.TimeScore = UnityEngine.Random.Range (100,500);
-		MenuPage.HeadScore = MenuPage.HeadScore;
 		// TotalScore keeps adding up across levels. It is not reset in this class.
 		MenuPage.TotalScore = MenuPage.TotalScore+MenuPage.lvlScore+MenuPage.TimeScore+MenuPage.HeadScore;
 		

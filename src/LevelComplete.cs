@@ -39,7 +39,6 @@ public class LevelComplete : MonoBehaviour
 
         MenuPage.lvlScore = LevelScore[MenuPage.currentLevel - 2];
         MenuPage.TimeScore = Random.Range(100, 500);
-        MenuPage.HeadScore = MenuPage.HeadScore;
         MenuPage.TotalScore = MenuPage.TotalScore + MenuPage.lvlScore + MenuPage.TimeScore + MenuPage.HeadScore;
         MenuPage.Money = MenuPage.Money + MenuPage.lvlScore + MenuPage.TimeScore + MenuPage.HeadScore;
         PlayerPrefs.SetInt(gameEnum.totmoney, MenuPage.Money);

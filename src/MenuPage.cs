@@ -258,7 +258,6 @@ public class MenuPage : MonoBehaviour
 		}
 		if(GameObject.Find("MenuUpg").guiTexture.GetScreenRect().Contains(position))
 		{			
-			currentLevel=currentLevel;
 			SelectGunIn();
 			menuout();
 		}
