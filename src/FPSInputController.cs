@@ -205,26 +205,22 @@ public class FPSInputController : MonoBehaviour
 					
 						if (MovegesturesTouch.phase == TouchPhase.Began && Input.GetTouch(i).fingerId == MovegesturesTouch.fingerId) 
 						{
-							Rect rect = ShootingBtn.GetScreenRect ();
-							if(rect.Contains(Input.GetTouch(i).position))
+							if(ShootingBtn.GetScreenRect ().Contains(Input.GetTouch(i).position))
 							{
 								gunHanddle.Shoot ();
 							}
 
-							Rect rect2 = ZommingBtn.GetScreenRect ();
-							if(rect2.Contains(Input.GetTouch(i).position))
+							if(ZommingBtn.GetScreenRect ().Contains(Input.GetTouch(i).position))
 							{
 								gunHanddle.Zoom ();
 							}
 
-							Rect rect3 = BulletReloadBtn.GetScreenRect ();
-							if(rect3.Contains(Input.GetTouch(i).position))
+							if(BulletReloadBtn.GetScreenRect ().Contains(Input.GetTouch(i).position))
 							{
 								gunHanddle.Reload ();
 							}
 
-							Rect rect6 = PuaseButton.GetScreenRect ();
-							if(rect6.Contains(Input.GetTouch(i).position))
+							if(PuaseButton.GetScreenRect ().Contains(Input.GetTouch(i).position))
 							{
 							Debug.Log ("pru pause");
 								if (gameConfigs.mee) {
@@ -286,7 +282,7 @@ public class FPSInputController : MonoBehaviour
 				revtime=0;
 					print("timer zeroooo");
 			}
-			timertext.text = string.Format ("{0:00}:{1:00}",(int) (revtime/60), (int)(revtime%60));
+			timertext.text = string.Format ("{0:00}:{1:00}", revtime/60, revtime%60);
 			
 		
 		}

@@ -71,7 +71,6 @@ public class GameWin : MonoBehaviour {
 	
 		if(Input.GetMouseButtonDown(0)){
 			clickcontrol(Input.mousePosition);
-			Ray ray = cam.ScreenPointToRay (Input.mousePosition);
 			
 		}
 		

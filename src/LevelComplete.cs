@@ -119,8 +119,6 @@ public class LevelComplete : MonoBehaviour
             }
 
             clickcontrol(Input.mousePosition);
-
-            Ray ray = cam.ScreenPointToRay(Input.mousePosition);
         }
     }
 

@@ -237,8 +237,6 @@ public class MenuPage : MonoBehaviour
 				print ("pmg4");
 				Application.OpenURL ("market://search?q=pub:Example Studio");
 			}
-			Ray ray;
-			ray=cam.ScreenPointToRay(Input.mousePosition);
 		}	
 	}
 	
