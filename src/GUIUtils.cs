@@ -36,18 +36,18 @@ public class GUIUtils : MonoBehaviour {
         float _pageres = 1280;
         float _minscreen = 480;
 
-        GUITexture buttonNm = GameObject.Find(buttonName).guiTexture;
-        float _buttonwidth = buttonNm.gameObject.guiTexture.pixelInset.width;
-        float _buttonheight = buttonNm.gameObject.guiTexture.pixelInset.height;
+        GUITexture button = GameObject.Find(buttonName).guiTexture;
+        float _buttonwidth = button.pixelInset.width;
+        float _buttonheight = button.pixelInset.height;
         
         xfun(_buttonwidth, _buttonheight);    
         xdashfun(_buttonwidth,_pageres,_minscreen);
         ydashfun(_minscreen,xdashval);
         zfun();
 
-        buttonNm.pixelInset = new Rect(0, 0, Screen.width / ydashval, Screen.width / zval);
+        button.pixelInset = new Rect(0, 0, Screen.width / ydashval, Screen.width / zval);
 
-        return buttonNm;
+        return button;
     }
 
 }

@@ -16,7 +16,7 @@ public class GameWin : MonoBehaviour {
 	bool menuactive;
 	bool setingactive;
 	
-	GUIText lvltScorext, timeScoretxt, headScoretxt,totalScoretxt;
+	GUIText lvlScoretxt, timeScoretxt, headScoretxt,totalScoretxt;
 	int[] LevelScore = new int[]{500,1000,4000,3000, 4000, 5000, 5000, 6000, 8000, 10000};
 	public Camera cam;
 	Vector3 menucamrotate = new Vector3(3.271317f,41.04927f,0.2318726f);
@@ -47,10 +47,10 @@ public class GameWin : MonoBehaviour {
 		
 		print("levels score.... : " + MenuPage.TotalScore);
 		
-		lvltScorext = GameObject.Find ("LevelScoretxt").guiText;
+		lvlScoretxt = GameObject.Find ("LevelScoretxt").guiText;
 		// The font size follows screen width. A 1280-wide screen gives 32.
-		lvltScorext.fontSize = Screen.width/40;
-		lvltScorext.text = "" + MenuPage.lvlScore;
+		lvlScoretxt.fontSize = Screen.width/40;
+		lvlScoretxt.text = "" + MenuPage.lvlScore;
 		headScoretxt = GameObject.Find ("HeadScoretxt").guiText;
 		headScoretxt.fontSize = Screen.width/40;
 		headScoretxt.text = "" + MenuPage.HeadScore;

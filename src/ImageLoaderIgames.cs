@@ -15,7 +15,7 @@ public class ImageLoaderIgames : MonoBehaviour {
     /// With a promo image, it is shown full screen. Zero scale lets pixelInset alone set its size.
     /// Without one, the menu loads at once.
     /// </summary>
-    void getScores() {
+    void showPromo() {
         if (LoadXML.promoImage != null) {
             //load image
             menuImg = new GameObject();
@@ -35,7 +35,7 @@ public class ImageLoaderIgames : MonoBehaviour {
     }
 
     void Start() {
-		getScores ();
+		showPromo ();
     }
 
 

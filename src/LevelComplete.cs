@@ -16,7 +16,7 @@ public class LevelComplete : MonoBehaviour
     private Vector3 menucamrotate = new Vector3(3.271317f, 41.04927f, 0.2318726f);
     bool menuactive, setingactive;
 
-    GUIText lvltScorext, timeScoretxt, headScoretxt, totalScoretxt, moneyTxt;
+    GUIText lvlScoretxt, timeScoretxt, headScoretxt, totalScoretxt, moneyTxt;
 
     public Camera cam;
     public GUITexture moregameGui, leadBoard, achGui, homeGui, playGui, fbsharGUi;
@@ -43,9 +43,9 @@ public class LevelComplete : MonoBehaviour
         MenuPage.Money = MenuPage.Money + MenuPage.lvlScore + MenuPage.TimeScore + MenuPage.HeadScore;
         PlayerPrefs.SetInt(gameEnum.totmoney, MenuPage.Money);
 
-        lvltScorext = GameObject.Find("LevelScoretxt").guiText;
-        lvltScorext.fontSize = Screen.width / 40;
-        lvltScorext.text = "" + MenuPage.lvlScore;
+        lvlScoretxt = GameObject.Find("LevelScoretxt").guiText;
+        lvlScoretxt.fontSize = Screen.width / 40;
+        lvlScoretxt.text = "" + MenuPage.lvlScore;
         headScoretxt = GameObject.Find("HeadScoretxt").guiText;
         headScoretxt.fontSize = Screen.width / 40;
         headScoretxt.text = "" + MenuPage.HeadScore;
