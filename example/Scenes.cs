@@ -194,7 +194,7 @@ public static class Scenes
 		GunHanddle gun = player.AddComponent<GunHanddle>();
 		GameObject gunView = Obj("GunView", 0, 0);
 		gun.guns = new GameObject[5];
-		for (int i = 0; i < 5; i++)
+		for (int i = 0; i < gun.guns.Length; i++)
 			gun.guns[i] = Obj("GunModel" + (i + 1), 0, 0, gunView);
 
 		Text("Timertxt", Obj("Timer", 0.45f, 0.95f));
@@ -232,8 +232,8 @@ public static class Scenes
 		GameObject ground = Obj("Terrain", 0, 0);
 		TerrainData data = new TerrainData(16, 4, 16);
 		foreach (int[,] layer in data.detailLayers)
-			for (int i = 0; i < 256; i++)
-				layer[i / 16, i % 16] = 1;
+			for (int i = 0; i < layer.Length; i++)
+				layer[i / data.detailWidth, i % data.detailWidth] = 1;
 		ground.AddComponent<Terrain>().terrainData = data;
 		changetexture paint = ground.AddComponent<changetexture>();
 		paint.terrain = ground.GetComponent<Terrain>();
